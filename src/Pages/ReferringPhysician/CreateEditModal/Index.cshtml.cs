@@ -3,7 +3,6 @@ using Melteria.Masterdata.LocalUser;
 using Melteria.Masterdata.PagedResultToSelectTwo;
 using Melteria.Masterdata.Provider;
 using Melteria.UserManagement.PerformingPhysician;
-using Melteria.UserManagement.Providers;
 using Melteria.UserManagement.ReferringPhysician;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

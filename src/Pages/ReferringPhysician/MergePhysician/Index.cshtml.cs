@@ -1,4 +1,3 @@
-using Melteria.Masterdata.Icd10;
 using Melteria.Masterdata.PagedResultToSelectTwo;
 using Melteria.UserManagement.ReferringPhysician;
 using Microsoft.AspNetCore.Authorization;

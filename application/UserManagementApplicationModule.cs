@@ -1,0 +1,8 @@
+using Volo.Abp.Modularity;
+
+namespace Melteria.UserManagement;
+
+[DependsOn(typeof(UserManagementApplicationContractsModule))]
+public class UserManagementApplicationModule : AbpModule
+{
+}

@@ -1,0 +1,18 @@
+namespace Melteria.UserManagement;
+
+/// <summary>
+/// The kind of a contact entry; its name is its localization key.
+/// </summary>
+public enum ContactInfoType
+{
+    Phone,
+    Mobile,
+    Email,
+    Fax
+}
+
+public class ContactInfoDto
+{
+    public ContactInfoType ContactInfoId { get; set; }
+    public string Value { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Melteria.UserManagement.Patient;
+
+public interface IPatientAppService
+{
+    Task<CreateUpdatePatientDto> GetForUpdateAsync(Guid id);
+}

@@ -1,0 +1,16 @@
+using Volo.Abp.Modularity;
+using Volo.Abp.VirtualFileSystem;
+
+namespace Melteria.UserManagement;
+
+public class UserManagementApplicationContractsModule : AbpModule
+{
+    public override void ConfigureServices(ServiceConfigurationContext context)
+    {
+        // The localization texts in Localization/UserManagement/en.json are embedded files.
+        Configure<AbpVirtualFileSystemOptions>(options =>
+        {
+            options.FileSets.AddEmbedded<UserManagementApplicationContractsModule>();
+        });
+    }
+}

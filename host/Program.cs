@@ -1,0 +1,36 @@
+using Melteria.UserManagement.Host;
+using Melteria.UserManagement.Permissions;
+using Microsoft.AspNetCore.Authentication.Cookies;
+using Microsoft.Extensions.FileProviders;
+using Microsoft.Extensions.Options;
+using Volo.Abp;
+using Volo.Abp.VirtualFileSystem;
+
+var builder = WebApplication.CreateBuilder(args);
+builder.Services.AddAuthentication(CookieAuthenticationDefaults.AuthenticationScheme)
+    .AddCookie(options => options.LoginPath = "/Account/Login");
+// A permission is a policy met by a signed-in user holding a Permission claim of that name.
+builder.Services.AddAuthorization(options =>
+{
+    foreach (var permission in new[] { UserManagementPermissions.ReferringPhysician.Upload })
+        options.AddPolicy(permission, policy => policy.RequireClaim("Permission", permission));
+});
+await builder.Services.AddApplicationAsync<UserManagementHostModule>();
+
+var app = builder.Build();
+await app.Services.GetRequiredService<IAbpApplicationWithExternalServiceProvider>().InitializeAsync(app.Services);
+// Embedded files of the modules, such as page scripts, are served at their project paths.
+app.UseStaticFiles(new StaticFileOptions
+{
+    FileProvider = new CompositeFileProvider(app.Services.GetRequiredService<IOptions<AbpVirtualFileSystemOptions>>().Value.FileSets)
+});
+app.UseStaticFiles(new StaticFileOptions
+{
+    FileProvider = new PhysicalFileProvider(Path.Combine(app.Environment.ContentRootPath, "node_modules")),
+    RequestPath = "/libs"
+});
+app.UseAuthentication();
+app.UseAuthorization();
+app.MapGet("/", () => Results.Redirect("/PerformingPhysician/Index"));
+app.MapRazorPages();
+app.Run();

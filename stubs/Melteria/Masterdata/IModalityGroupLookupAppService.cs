@@ -1,0 +1,12 @@
+// Stand-in for the Masterdata module: only the members this module calls.
+namespace Melteria.Masterdata.ModalityGroup;
+
+public interface IModalityGroupLookupAppService
+{
+    Task<ResultDto<List<SelectTwoDto<Guid>>>> GetModalityGroupsSelectTwoListAsync();
+}
+
+public class ModalityGroupDto
+{
+    public Guid Id { get; set; }
+}

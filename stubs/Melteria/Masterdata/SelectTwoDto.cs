@@ -1,0 +1,8 @@
+// Stand-in for the Masterdata module of the clinic program: the option type of its lookups.
+namespace Melteria.Masterdata.PagedResultToSelectTwo;
+
+public class SelectTwoDto<T>(T id)
+{
+    public T Id { get; set; } = id;
+    public string Text { get; set; }
+}

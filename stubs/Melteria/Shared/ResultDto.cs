@@ -1,0 +1,7 @@
+// Stand-in for the Shared module of the clinic program: the result wrapper its lookups return.
+namespace Melteria.Shared;
+
+public class ResultDto<T>
+{
+    public T Value { get; set; }
+}

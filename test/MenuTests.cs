@@ -1,0 +1,30 @@
+using Microsoft.AspNetCore.Mvc.Testing;
+
+namespace Melteria.UserManagement.Tests;
+
+public class MenuTests(HostFactory host) : IClassFixture<HostFactory>
+{
+    [Fact]
+    public async Task Signed_in_user_sees_the_user_management_group_with_its_pages()
+    {
+        var client = await host.SignInAsync("clerk");
+
+        var html = await client.GetStringAsync("/Patient/Index");
+
+        Assert.Contains("User Management</a>", html);
+        Assert.Contains("href=\"/PerformingPhysician/Index\">Performing Physicians<", html);
+        Assert.Contains("href=\"/ReferringPhysician/Index\">Referring Physicians<", html);
+        Assert.Contains("href=\"/Patient/Index\">Patients<", html);
+    }
+
+    [Fact]
+    public async Task Anonymous_request_goes_to_the_login_page_without_the_menu()
+    {
+        var client = host.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
+
+        var response = await client.GetAsync("/Patient/Index");
+
+        Assert.StartsWith("/Account/Login", response.Headers.Location.PathAndQuery);
+        Assert.DoesNotContain("User Management", await client.GetStringAsync(response.Headers.Location));
+    }
+}
