@@ -1,3 +1,8 @@
+using Melteria.UserManagement.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Volo.Abp;
 using Volo.Abp.Modularity;
 
 namespace Melteria.UserManagement;
@@ -5,4 +10,15 @@ namespace Melteria.UserManagement;
 [DependsOn(typeof(UserManagementApplicationContractsModule))]
 public class UserManagementApplicationModule : AbpModule
 {
+    public override void ConfigureServices(ServiceConfigurationContext context)
+    {
+        var connectionString = context.Services.GetConfiguration().GetConnectionString("Default");
+        context.Services.AddDbContext<UserManagementDbContext>(options => options.UseSqlite(connectionString));
+    }
+
+    public override void OnApplicationInitialization(ApplicationInitializationContext context)
+    {
+        using var scope = context.ServiceProvider.CreateScope();
+        scope.ServiceProvider.GetRequiredService<UserManagementDbContext>().Database.EnsureCreated();
+    }
 }

@@ -1,4 +1,5 @@
 using Melteria.Masterdata.PagedResultToSelectTwo;
+using Volo.Abp.Application.Dtos;
 
 namespace Melteria.UserManagement.PerformingPhysician;
 
@@ -6,7 +7,15 @@ public interface IPerformingPhysicianAppService
 {
     Task<PerformingPhysicianDto> GetAsync(Guid id);
 
+    Task<PagedResultDto<PerformingPhysicianDto>> GetListAsync();
+
+    Task CreateAsync(PerformingPhysicianDto input);
+
+    Task UpdateAsync(Guid id, PerformingPhysicianDto input);
+
     Task<RestrictedModalityGroupsDto> GetRestrictedModalityGroupsAsync(Guid id);
+
+    Task UpdateRestrictedModalityGroupsAsync(Guid id, RestrictedModalityGroupsDto input);
 
     /// <summary>
     /// Each physician's user id with the physician's name.

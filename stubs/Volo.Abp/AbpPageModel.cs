@@ -1,4 +1,5 @@
 // Stand-in for the ABP package Volo.Abp.AspNetCore.Mvc.UI: only the members this module calls.
+using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.RazorPages;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;
@@ -13,4 +14,6 @@ public abstract class AbpPageModel : PageModel
     protected Type LocalizationResourceType { get; set; }
 
     protected IStringLocalizer L => HttpContext.RequestServices.GetRequiredService<IStringLocalizerFactory>().Create(LocalizationResourceType);
+
+    protected NoContentResult NoContent() => new();
 }

@@ -169,6 +169,18 @@ public class IndexModel : UserManagementPageModel
     }
 
     /// <summary>
+    /// A default Id creates a physician, any other updates that one.
+    /// </summary>
+    public async Task<IActionResult> OnPostAsync()
+    {
+        if (Id == default)
+            await AppService.CreateAsync(PerformingPhysician);
+        else
+            await AppService.UpdateAsync(Id, PerformingPhysician);
+        return NoContent();
+    }
+
+    /// <summary>
     /// Starts empty so a create form renders no contact rows instead of failing on null.
     /// </summary>
     public List<PerformingPhysicianContactInfoDto> PerformingPhysicianContactInfoList { get; set; } = new List<PerformingPhysicianContactInfoDto>();

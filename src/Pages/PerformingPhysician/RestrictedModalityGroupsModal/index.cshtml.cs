@@ -61,5 +61,14 @@ namespace Melteria.UserManagement.Web.Pages.PerformingPhysician.RestrictedModali
             var restrictions = await AppService.GetRestrictedModalityGroupsAsync(Id);
             InitialRestrictedModalityGroupIdsData = JsonSerializer.Serialize(restrictions.ModalityGroupIds);
         }
+
+        [BindProperty]
+        public List<Guid> ModalityGroupIds { get; set; } = new();
+
+        public async Task<IActionResult> OnPostAsync()
+        {
+            await AppService.UpdateRestrictedModalityGroupsAsync(Id, new RestrictedModalityGroupsDto { ModalityGroupIds = ModalityGroupIds });
+            return NoContent();
+        }
     }
 }
