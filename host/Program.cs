@@ -1,25 +1,20 @@
 using Melteria.UserManagement.Host;
 using Melteria.UserManagement.Permissions;
-using Microsoft.AspNetCore.Authentication.Cookies;
 using Microsoft.Extensions.FileProviders;
 using Microsoft.Extensions.Options;
 using Volo.Abp;
 using Volo.Abp.VirtualFileSystem;
 
 var builder = WebApplication.CreateBuilder(args);
-builder.Services.AddAuthentication(CookieAuthenticationDefaults.AuthenticationScheme)
-    .AddCookie(options => options.LoginPath = "/Account/Login");
+builder.Services.AddAuthentication("Cookies").AddCookie(options => options.LoginPath = "/Account/Login");
 // A permission is a policy met by a signed-in user holding a Permission claim of that name.
-builder.Services.AddAuthorization(options =>
-{
-    foreach (var permission in new[] { UserManagementPermissions.ReferringPhysician.Upload })
-        options.AddPolicy(permission, policy => policy.RequireClaim("Permission", permission));
-});
+builder.Services.AddAuthorization(options => options.AddPolicy(UserManagementPermissions.ReferringPhysician.Upload,
+    policy => policy.RequireClaim("Permission", UserManagementPermissions.ReferringPhysician.Upload)));
 await builder.Services.AddApplicationAsync<UserManagementHostModule>();
 
 var app = builder.Build();
 await app.Services.GetRequiredService<IAbpApplicationWithExternalServiceProvider>().InitializeAsync(app.Services);
-// Embedded files of the modules, such as page scripts, are served at their project paths.
+// The modules' embedded files, such as page scripts, are served at their project paths.
 app.UseStaticFiles(new StaticFileOptions
 {
     FileProvider = new CompositeFileProvider(app.Services.GetRequiredService<IOptions<AbpVirtualFileSystemOptions>>().Value.FileSets)

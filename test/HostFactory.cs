@@ -20,12 +20,11 @@ public class HostFactory : WebApplicationFactory<Program>
     }
 
     /// <summary>
-    /// Posts the fields with the antiforgery token of the form that a GET of the url renders.
+    /// Posts the fields with the antiforgery token that a GET of the url renders.
     /// </summary>
     public static async Task<HttpResponseMessage> PostFormAsync(HttpClient client, string url, Dictionary<string, string> fields)
     {
-        var html = await client.GetStringAsync(url);
-        fields["__RequestVerificationToken"] = Regex.Match(html, "__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)").Groups[1].Value;
+        fields["__RequestVerificationToken"] = Regex.Match(await client.GetStringAsync(url), "Token\" type=\"hidden\" value=\"([^\"]+)").Groups[1].Value;
         return await client.PostAsync(url, new FormUrlEncodedContent(fields));
     }
 }

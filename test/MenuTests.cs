@@ -7,14 +7,12 @@ public class MenuTests(HostFactory host) : IClassFixture<HostFactory>
     [Fact]
     public async Task Signed_in_user_sees_the_user_management_group_with_its_pages()
     {
-        var client = await host.SignInAsync("clerk");
-
-        var html = await client.GetStringAsync("/Patient/Index");
+        var html = await (await host.SignInAsync("clerk")).GetStringAsync("/Patient/Index");
 
         Assert.Contains("User Management</a>", html);
-        Assert.Contains("href=\"/PerformingPhysician/Index\">Performing Physicians<", html);
-        Assert.Contains("href=\"/ReferringPhysician/Index\">Referring Physicians<", html);
-        Assert.Contains("href=\"/Patient/Index\">Patients<", html);
+        Assert.Contains("/PerformingPhysician/Index\">Performing Physicians<", html);
+        Assert.Contains("/ReferringPhysician/Index\">Referring Physicians<", html);
+        Assert.Contains("/Patient/Index\">Patients<", html);
     }
 
     [Fact]
@@ -22,9 +20,9 @@ public class MenuTests(HostFactory host) : IClassFixture<HostFactory>
     {
         var client = host.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
 
-        var response = await client.GetAsync("/Patient/Index");
+        var login = (await client.GetAsync("/Patient/Index")).Headers.Location;
 
-        Assert.StartsWith("/Account/Login", response.Headers.Location.PathAndQuery);
-        Assert.DoesNotContain("User Management", await client.GetStringAsync(response.Headers.Location));
+        Assert.StartsWith("/Account/Login", login.PathAndQuery);
+        Assert.DoesNotContain("User Management", await client.GetStringAsync(login));
     }
 }

@@ -10,8 +10,7 @@ public class UserManagementDbContext(DbContextOptions<UserManagementDbContext> o
 
     protected override void OnModelCreating(ModelBuilder builder)
     {
-        // Contact rows and chosen modality groups and services are stored as JSON in their
-        // owner's row.
+        // Lists and nested objects are stored as JSON in their owner's row.
         var performingPhysician = builder.Entity<PerformingPhysicianEntity>();
         Json(performingPhysician.Property(x => x.PerformingPhysicianContactInfo));
         Json(performingPhysician.Property(x => x.PerformingPhysicianModalityGroups));

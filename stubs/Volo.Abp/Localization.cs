@@ -1,6 +1,6 @@
 // Stand-in for the ABP packages Volo.Abp.Localization and Volo.Abp.AspNetCore.Mvc (localization):
 // a resource type named XResource reads the texts of /Localization/X/en.json, an ABP-style JSON
-// file ({"culture": "en", "texts": {...}}) found in the virtual file system.
+// file ({"culture": "en", "texts": {...}}) in the virtual file system.
 using System.Reflection;
 using System.Text.Json;
 using Microsoft.Extensions.FileProviders;
@@ -25,15 +25,12 @@ public class JsonStringLocalizerFactory(IOptions<AbpVirtualFileSystemOptions> op
 {
     public IStringLocalizer Create(Type resourceSource)
     {
-        var path = $"/Localization/{resourceSource.Name.Replace("Resource", "")}/en.json";
-        var file = new CompositeFileProvider(options.Value.FileSets).GetFileInfo(path);
-        var texts = new Dictionary<string, string>();
-        if (file.Exists)
-        {
-            using var stream = file.CreateReadStream();
-            texts = JsonDocument.Parse(stream).RootElement.GetProperty("texts").Deserialize<Dictionary<string, string>>();
-        }
-        return new JsonStringLocalizer(texts);
+        var file = new CompositeFileProvider(options.Value.FileSets)
+            .GetFileInfo($"/Localization/{resourceSource.Name.Replace("Resource", "")}/en.json");
+        if (!file.Exists)
+            return new JsonStringLocalizer(new());
+        using var stream = file.CreateReadStream();
+        return new JsonStringLocalizer(JsonDocument.Parse(stream).RootElement.GetProperty("texts").Deserialize<Dictionary<string, string>>());
     }
 
     public IStringLocalizer Create(string baseName, string location) => new JsonStringLocalizer(new());
@@ -41,12 +38,9 @@ public class JsonStringLocalizerFactory(IOptions<AbpVirtualFileSystemOptions> op
 
 public class JsonStringLocalizer(Dictionary<string, string> texts) : IStringLocalizer
 {
-    public LocalizedString this[string name] =>
-        new(name, texts.GetValueOrDefault(name) ?? name, !texts.ContainsKey(name));
+    public LocalizedString this[string name] => new(name, texts.GetValueOrDefault(name, name), !texts.ContainsKey(name));
 
-    public LocalizedString this[string name, params object[] arguments] =>
-        new(name, string.Format(this[name].Value, arguments), !texts.ContainsKey(name));
+    public LocalizedString this[string name, params object[] arguments] => new(name, string.Format(this[name], arguments));
 
-    public IEnumerable<LocalizedString> GetAllStrings(bool includeParentCultures) =>
-        texts.Keys.Select(x => this[x]);
+    public IEnumerable<LocalizedString> GetAllStrings(bool includeParentCultures) => texts.Keys.Select(x => this[x]);
 }

@@ -1,5 +1,5 @@
-// Stand-in for the ABP package Volo.Abp.UI.Navigation: only the members this module calls, and the
-// menu manager that runs the contributors for the layout.
+// Stand-in for the ABP package Volo.Abp.UI.Navigation, with the menu manager that runs the
+// contributors for the layout.
 using System.Security.Claims;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;
@@ -25,22 +25,18 @@ public class AbpNavigationOptions
 
 public class ApplicationMenu(string name)
 {
-    public string Name { get; } = name;
+    public string Name => name;
     public List<ApplicationMenuItem> Items { get; } = new();
 
-    public ApplicationMenu AddItem(ApplicationMenuItem item)
-    {
-        Items.Add(item);
-        return this;
-    }
+    public void AddItem(ApplicationMenuItem item) => Items.Add(item);
 }
 
 public class ApplicationMenuItem(string name, string displayName, string url = null, string icon = null)
 {
-    public string Name { get; } = name;
-    public string DisplayName { get; } = displayName;
-    public string Url { get; } = url;
-    public string Icon { get; } = icon;
+    public string Name => name;
+    public string DisplayName => displayName;
+    public string Url => url;
+    public string Icon => icon;
     public bool RequiresAuthentication { get; set; }
     public List<ApplicationMenuItem> Items { get; } = new();
 
@@ -53,7 +49,7 @@ public class ApplicationMenuItem(string name, string displayName, string url = n
 
 public class MenuConfigurationContext(ApplicationMenu menu, IServiceProvider serviceProvider)
 {
-    public ApplicationMenu Menu { get; } = menu;
+    public ApplicationMenu Menu => menu;
 
     public IStringLocalizer GetLocalizer<T>() => serviceProvider.GetRequiredService<IStringLocalizer<T>>();
 }
@@ -61,14 +57,14 @@ public class MenuConfigurationContext(ApplicationMenu menu, IServiceProvider ser
 public class MenuManager(IOptions<AbpNavigationOptions> options, IServiceProvider serviceProvider) : ITransientDependency
 {
     /// <summary>
-    /// Builds the named menu and keeps only the items the user may see.
+    /// Builds the named menu with only the items the user may see.
     /// </summary>
     public async Task<ApplicationMenu> GetAsync(string name, ClaimsPrincipal user)
     {
         var context = new MenuConfigurationContext(new ApplicationMenu(name), serviceProvider);
         foreach (var contributor in options.Value.MenuContributors)
             await contributor.ConfigureMenuAsync(context);
-        Filter(context.Menu.Items, user.Identity?.IsAuthenticated == true);
+        Filter(context.Menu.Items, user.Identity.IsAuthenticated);
         return context.Menu;
     }
 

@@ -11,11 +11,9 @@ public class AbpAspNetCoreMvcUiThemeSharedModule : AbpModule
 {
     public override void ConfigureServices(ServiceConfigurationContext context)
     {
-        context.Services.AddSingleton<IStringLocalizerFactory, JsonStringLocalizerFactory>();
-        context.Services.AddLocalization();
+        context.Services.AddSingleton<IStringLocalizerFactory, JsonStringLocalizerFactory>().AddLocalization();
         var resources = context.Services.ExecutePreConfiguredActions<AbpMvcDataAnnotationsLocalizationOptions>().AssemblyResources;
-        var mvcBuilder = context.Services.AddRazorPages().AddDataAnnotationsLocalization(options =>
-            options.DataAnnotationLocalizerProvider = (type, factory) => factory.Create(resources.GetValueOrDefault(type.Assembly) ?? type));
-        context.Services.ExecutePreConfiguredActions(mvcBuilder);
+        context.Services.ExecutePreConfiguredActions(context.Services.AddRazorPages().AddDataAnnotationsLocalization(options =>
+            options.DataAnnotationLocalizerProvider = (type, factory) => factory.Create(resources.GetValueOrDefault(type.Assembly, type))));
     }
 }

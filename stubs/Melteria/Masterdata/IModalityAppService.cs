@@ -1,4 +1,4 @@
-// Stand-in for the Masterdata module: only the members this module calls.
+// Stand-in for the Masterdata module.
 using Melteria.Masterdata.ModalityGroup;
 
 namespace Melteria.Masterdata.Modality;

@@ -1,4 +1,4 @@
-// Stand-in for the Masterdata module: only the members this module calls.
+// Stand-in for the Masterdata module.
 namespace Melteria.Masterdata.ModalityGroup;
 
 public interface IModalityGroupLookupAppService

@@ -1,5 +1,5 @@
-// Stand-in for the Masterdata module of the clinic program: the lookups this module calls, answered
-// from masterdata.json and filtered by their arguments.
+// Stand-in for the Masterdata module: the lookups this module calls, answered from masterdata.json
+// and filtered by their arguments.
 using System.Text.Json;
 using Melteria.Masterdata.CoveragePlan;
 using Melteria.Masterdata.IdentityType;
@@ -11,17 +11,12 @@ using Melteria.Masterdata.Nationality;
 using Melteria.Masterdata.Provider;
 using Melteria.Masterdata.Service;
 using Melteria.Masterdata.Title;
-using Volo.Abp.DependencyInjection;
 
 namespace Melteria.Masterdata;
 
-[ExposeServices(typeof(IIdentityTypeAppService), typeof(ITitleAppService), typeof(INationalityAppService),
-    typeof(IModalityGroupLookupAppService), typeof(IServiceServiceAppService), typeof(IModalityAppService),
-    typeof(IModalityServiceAppService), typeof(IProviderAppService), typeof(ICoveragePlanAppService),
-    typeof(ILocalUserLookupAppService))]
 public class MasterdataAppService : IIdentityTypeAppService, ITitleAppService, INationalityAppService,
     IModalityGroupLookupAppService, IServiceServiceAppService, IModalityAppService, IModalityServiceAppService,
-    IProviderAppService, ICoveragePlanAppService, ILocalUserLookupAppService, ITransientDependency
+    IProviderAppService, ICoveragePlanAppService, ILocalUserLookupAppService
 {
     record Row(Guid Id, string Text, Guid GroupId, Guid ProviderId, List<Guid> ServiceIds,
         bool ReferringPhysicianProvider, bool ResponsibleSales);

@@ -1,7 +1,14 @@
-// Stand-in for the Masterdata module of the clinic program: its web module, whose assembly holds
-// the lookup services.
+// Stand-in for the Masterdata module: its web module, which registers the lookup services.
+using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.Modularity;
 
 namespace Melteria.Masterdata.Web;
 
-public class MasterdataWebModule : AbpModule;
+public class MasterdataWebModule : AbpModule
+{
+    public override void ConfigureServices(ServiceConfigurationContext context)
+    {
+        foreach (var service in typeof(MasterdataAppService).GetInterfaces())
+            context.Services.AddTransient(service, typeof(MasterdataAppService));
+    }
+}
