@@ -2,9 +2,7 @@ namespace Melteria.UserManagement;
 
 public static class ContactInfoExtensions
 {
-    /// <summary>
-    /// Contact rows with an empty value are not stored.
-    /// </summary>
+    // Contact rows with an empty value are not stored.
     public static List<T> WithValue<T>(this List<T> contactInfo) where T : ContactInfoDto =>
         contactInfo.Where(x => !string.IsNullOrWhiteSpace(x.Value)).ToList();
 }

@@ -12,8 +12,8 @@ public class UserManagementApplicationModule : AbpModule
 {
     public override void ConfigureServices(ServiceConfigurationContext context)
     {
-        var connectionString = context.Services.GetConfiguration().GetConnectionString("Default");
-        context.Services.AddDbContext<UserManagementDbContext>(options => options.UseSqlite(connectionString));
+        var configuration = context.Services.GetConfiguration();
+        context.Services.AddDbContext<UserManagementDbContext>(options => options.UseSqlite(configuration.GetConnectionString("Default")));
     }
 
     public override void OnApplicationInitialization(ApplicationInitializationContext context)

@@ -1,8 +1,6 @@
 namespace Melteria.UserManagement;
 
-/// <summary>
-/// The kind of a contact entry; its name is its localization key.
-/// </summary>
+// The kind of a contact entry; its name is its localization key.
 public enum ContactInfoType
 {
     Phone,

@@ -7,10 +7,6 @@ public class UserManagementApplicationContractsModule : AbpModule
 {
     public override void ConfigureServices(ServiceConfigurationContext context)
     {
-        // The localization texts in Localization/UserManagement/en.json are embedded files.
-        Configure<AbpVirtualFileSystemOptions>(options =>
-        {
-            options.FileSets.AddEmbedded<UserManagementApplicationContractsModule>();
-        });
+        Configure<AbpVirtualFileSystemOptions>(options => options.FileSets.AddEmbedded<UserManagementApplicationContractsModule>());
     }
 }

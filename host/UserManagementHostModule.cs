@@ -4,6 +4,4 @@ using Volo.Abp.Modularity;
 namespace Melteria.UserManagement.Host;
 
 [DependsOn(typeof(UserManagementWebModule), typeof(UserManagementApplicationModule))]
-public class UserManagementHostModule : AbpModule
-{
-}
+public class UserManagementHostModule : AbpModule;

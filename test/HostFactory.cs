@@ -4,9 +4,7 @@ using Microsoft.AspNetCore.Mvc.Testing;
 
 namespace Melteria.UserManagement.Tests;
 
-/// <summary>
-/// The host as the README starts it, on a database of its own.
-/// </summary>
+// The host as the README starts it, on a database of its own.
 public class HostFactory : WebApplicationFactory<Program>
 {
     protected override void ConfigureWebHost(IWebHostBuilder builder) =>
@@ -15,16 +13,23 @@ public class HostFactory : WebApplicationFactory<Program>
     public async Task<HttpClient> SignInAsync(string userName)
     {
         var client = CreateClient();
-        await PostFormAsync(client, "/Account/Login", new() { ["userName"] = userName });
+        await client.PostFormAsync("/Account/Login", new() { ["userName"] = userName });
         return client;
     }
+}
 
-    /// <summary>
-    /// Posts the fields with the antiforgery token that a GET of the url renders.
-    /// </summary>
-    public static async Task<HttpResponseMessage> PostFormAsync(HttpClient client, string url, Dictionary<string, string> fields)
+public static class HttpClientExtensions
+{
+    public static async Task PostFormAsync(this HttpClient client, string url, Dictionary<string, string> fields)
     {
-        fields["__RequestVerificationToken"] = Regex.Match(await client.GetStringAsync(url), "Token\" type=\"hidden\" value=\"([^\"]+)").Groups[1].Value;
-        return await client.PostAsync(url, new FormUrlEncodedContent(fields));
+        fields["__RequestVerificationToken"] = await client.TokenAsync(url);
+        await client.PostAsync(url, new FormUrlEncodedContent(fields));
     }
+
+    public static async Task<string> TokenAsync(this HttpClient client, string url) =>
+        Regex.Match(await client.GetStringAsync(url), "Token\" type=\"hidden\" value=\"([^\"]+)").Groups[1].Value;
+
+    // The id that the named row of a list page edits.
+    public static async Task<string> IdAsync(this HttpClient client, string list, string name) =>
+        Regex.Match(await client.GetStringAsync(list), name + "</td>.*?Id=([-0-9a-f]+)", RegexOptions.Singleline).Groups[1].Value;
 }

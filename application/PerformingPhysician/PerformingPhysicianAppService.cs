@@ -1,7 +1,6 @@
 using Melteria.Masterdata.PagedResultToSelectTwo;
 using Melteria.UserManagement.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore;
-using Volo.Abp.Application.Dtos;
 using Volo.Abp.DependencyInjection;
 
 namespace Melteria.UserManagement.PerformingPhysician;
@@ -10,15 +9,14 @@ public class PerformingPhysicianAppService(UserManagementDbContext db) : IPerfor
 {
     public async Task<PerformingPhysicianDto> GetAsync(Guid id) => await db.PerformingPhysicians.FindAsync(id);
 
-    public async Task<PagedResultDto<PerformingPhysicianDto>> GetListAsync() =>
-        new() { Items = await db.PerformingPhysicians.OrderBy(x => x.PerformingPhysicianName).ToListAsync() };
+    public Task<List<PerformingPhysicianDto>> GetListAsync() =>
+        db.PerformingPhysicians.OrderBy(x => x.PerformingPhysicianName).ToListAsync<PerformingPhysicianDto>();
 
     public async Task<RestrictedModalityGroupsDto> GetRestrictedModalityGroupsAsync(Guid id) =>
         new() { ModalityGroupIds = (await db.PerformingPhysicians.FindAsync(id)).RestrictedModalityGroupIds };
 
     public Task<List<SelectTwoDto<Guid>>> GetSelectTwoListUserIdsAsync() =>
-        db.PerformingPhysicians.OrderBy(x => x.PerformingPhysicianName)
-            .Select(x => new SelectTwoDto<Guid>(x.UserId) { Text = x.PerformingPhysicianName }).ToListAsync();
+        db.PerformingPhysicians.Select(x => new SelectTwoDto<Guid>(x.UserId) { Text = x.PerformingPhysicianName }).ToListAsync();
 
     public Task CreateAsync(PerformingPhysicianDto input) =>
         SaveAsync(db.Add(new PerformingPhysicianEntity { Id = Guid.NewGuid(), UserId = Guid.NewGuid() }).Entity, input);

@@ -1,8 +1,3 @@
 namespace Melteria.UserManagement.Localization;
 
-/// <summary>
-/// Texts are in Localization/UserManagement/en.json.
-/// </summary>
-public class UserManagementResource
-{
-}
+public class UserManagementResource;

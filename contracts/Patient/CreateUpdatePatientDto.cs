@@ -11,3 +11,8 @@ public class CreateUpdatePatientDto
 }
 
 public class PatientContactInfoDto : ContactInfoDto;
+
+public class PatientDto : CreateUpdatePatientDto
+{
+    public Guid Id { get; set; }
+}

@@ -1,5 +1,4 @@
 using Melteria.Masterdata.PagedResultToSelectTwo;
-using Volo.Abp.Application.Dtos;
 
 namespace Melteria.UserManagement.PerformingPhysician;
 
@@ -7,7 +6,7 @@ public interface IPerformingPhysicianAppService
 {
     Task<PerformingPhysicianDto> GetAsync(Guid id);
 
-    Task<PagedResultDto<PerformingPhysicianDto>> GetListAsync();
+    Task<List<PerformingPhysicianDto>> GetListAsync();
 
     Task CreateAsync(PerformingPhysicianDto input);
 
@@ -17,8 +16,5 @@ public interface IPerformingPhysicianAppService
 
     Task UpdateRestrictedModalityGroupsAsync(Guid id, RestrictedModalityGroupsDto input);
 
-    /// <summary>
-    /// Each physician's user id with the physician's name.
-    /// </summary>
     Task<List<SelectTwoDto<Guid>>> GetSelectTwoListUserIdsAsync();
 }

@@ -9,8 +9,14 @@ public interface IReferringPhysicianAppService
 
     Task<PagedResultDto<ReferringPhysicianDto>> GetListAsync(GetReferringPhysicianListDto input);
 
+    Task CreateAsync(ReferringPhysicianDto input);
+
+    Task UpdateAsync(Guid id, ReferringPhysicianDto input);
+
     /// <summary>
-    /// Imports an .xlsx sheet whose header row is Code, Name, Speciality, Phone, Mobile, Email, Fax.
+    /// Keeps the chosen physician, adds the others' contact entries it lacks and deletes the others.
     /// </summary>
+    Task MergeAsync(Guid keepId, List<Guid> ids);
+
     Task UploadAsync(IRemoteStreamContent content);
 }

@@ -11,9 +11,6 @@ public class ReferringPhysicianDto : EntityDto<Guid>
     public ReferringPhysicianCoveragePlanDto CoveragePlan { get; set; }
     public ReferringPhysicianResponsibleSalesDto ResponsibleSales { get; set; }
 
-    /// <summary>
-    /// The user id of the assigned performing physician.
-    /// </summary>
     public Guid? AssignedUserId { get; set; }
 }
 
@@ -31,8 +28,5 @@ public class ReferringPhysicianResponsibleSalesDto
 
 public class GetReferringPhysicianListDto
 {
-    /// <summary>
-    /// When set, only these physicians are listed.
-    /// </summary>
     public List<Guid> Ids { get; set; }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the ABP package Volo.Abp.AspNetCore.Mvc.UI: only the members this module calls.
+// Stand-in for the ABP package Volo.Abp.AspNetCore.Mvc.UI.
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.RazorPages;
 using Microsoft.Extensions.DependencyInjection;

@@ -1,5 +1,4 @@
-// Stand-in for the ABP packages Volo.Abp.AspNetCore and Volo.Abp.AspNetCore.Mvc: only the
-// extension members this module calls.
+// Stand-in for the ABP packages Volo.Abp.AspNetCore and Volo.Abp.AspNetCore.Mvc.
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.ApplicationParts;
 

@@ -1,5 +1,4 @@
-// Stand-in for the ABP package Volo.Abp.AutoMapper: this module has no mapping profile, so nothing
-// is mapped or validated.
+// Stand-in for the ABP package Volo.Abp.AutoMapper; this module has no mapping profile.
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.Modularity;
 
@@ -9,9 +8,7 @@ public class AbpAutoMapperModule : AbpModule;
 
 public class AbpAutoMapperOptions
 {
-    public void AddMaps<TModule>(bool validate = false)
-    {
-    }
+    public void AddMaps<TModule>(bool validate = false) { }
 }
 
 public static class AbpAutoMapperServiceCollectionExtensions

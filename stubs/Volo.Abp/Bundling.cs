@@ -1,11 +1,9 @@
-// Stand-in for the ABP package Volo.Abp.AspNetCore.Mvc.UI.Bundling: only the members this module
-// calls; this host serves its scripts unbundled.
+// Stand-in for the ABP package Volo.Abp.AspNetCore.Mvc.UI.Bundling; scripts are served unbundled.
 namespace Volo.Abp.AspNetCore.Mvc.UI.Bundling;
 
 public enum BundlingMode
 {
     None,
-    Bundle,
     BundleAndMinify
 }
 

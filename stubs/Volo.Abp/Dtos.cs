@@ -1,4 +1,4 @@
-// Stand-in for the ABP package Volo.Abp.Ddd.Application.Contracts: only the members this module calls.
+// Stand-in for the ABP package Volo.Abp.Ddd.Application.Contracts.
 namespace Volo.Abp.Application.Dtos;
 
 public class EntityDto<TKey>

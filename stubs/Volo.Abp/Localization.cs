@@ -1,6 +1,5 @@
-// Stand-in for the ABP packages Volo.Abp.Localization and Volo.Abp.AspNetCore.Mvc (localization):
-// a resource type named XResource reads the texts of /Localization/X/en.json, an ABP-style JSON
-// file ({"culture": "en", "texts": {...}}) in the virtual file system.
+// Stand-in for the ABP package Volo.Abp.Localization: resource XResource reads the "texts" of
+// /Localization/X/en.json in the virtual file system.
 using System.Reflection;
 using System.Text.Json;
 using Microsoft.Extensions.FileProviders;
@@ -12,13 +11,8 @@ namespace Volo.Abp.AspNetCore.Mvc.Localization;
 
 public class AbpMvcDataAnnotationsLocalizationOptions
 {
-    public Dictionary<Assembly, Type> AssemblyResources { get; } = new();
-
-    public void AddAssemblyResource(Type resourceType, params Assembly[] assemblies)
-    {
-        foreach (var assembly in assemblies)
-            AssemblyResources[assembly] = resourceType;
-    }
+    // No type of this module carries a data-annotation message.
+    public void AddAssemblyResource(Type resourceType, params Assembly[] assemblies) { }
 }
 
 public class JsonStringLocalizerFactory(IOptions<AbpVirtualFileSystemOptions> options) : IStringLocalizerFactory
@@ -27,8 +21,6 @@ public class JsonStringLocalizerFactory(IOptions<AbpVirtualFileSystemOptions> op
     {
         var file = new CompositeFileProvider(options.Value.FileSets)
             .GetFileInfo($"/Localization/{resourceSource.Name.Replace("Resource", "")}/en.json");
-        if (!file.Exists)
-            return new JsonStringLocalizer(new());
         using var stream = file.CreateReadStream();
         return new JsonStringLocalizer(JsonDocument.Parse(stream).RootElement.GetProperty("texts").Deserialize<Dictionary<string, string>>());
     }

@@ -1,10 +1,6 @@
-// Stand-in for the ABP package Volo.Abp.UI.Navigation, with the menu manager that runs the
-// contributors for the layout.
-using System.Security.Claims;
+// Stand-in for the ABP package Volo.Abp.UI.Navigation; the layout runs the contributors.
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;
-using Microsoft.Extensions.Options;
-using Volo.Abp.DependencyInjection;
 
 namespace Volo.Abp.UI.Navigation;
 
@@ -52,25 +48,4 @@ public class MenuConfigurationContext(ApplicationMenu menu, IServiceProvider ser
     public ApplicationMenu Menu => menu;
 
     public IStringLocalizer GetLocalizer<T>() => serviceProvider.GetRequiredService<IStringLocalizer<T>>();
-}
-
-public class MenuManager(IOptions<AbpNavigationOptions> options, IServiceProvider serviceProvider) : ITransientDependency
-{
-    /// <summary>
-    /// Builds the named menu with only the items the user may see.
-    /// </summary>
-    public async Task<ApplicationMenu> GetAsync(string name, ClaimsPrincipal user)
-    {
-        var context = new MenuConfigurationContext(new ApplicationMenu(name), serviceProvider);
-        foreach (var contributor in options.Value.MenuContributors)
-            await contributor.ConfigureMenuAsync(context);
-        Filter(context.Menu.Items, user.Identity.IsAuthenticated);
-        return context.Menu;
-    }
-
-    static void Filter(List<ApplicationMenuItem> items, bool authenticated)
-    {
-        items.RemoveAll(x => x.RequiresAuthentication && !authenticated);
-        items.ForEach(x => Filter(x.Items, authenticated));
-    }
 }

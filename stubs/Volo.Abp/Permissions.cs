@@ -1,4 +1,4 @@
-// Stand-in for the ABP package Volo.Abp.Authorization: only the members this module calls.
+// Stand-in for the ABP package Volo.Abp.Authorization.
 using Volo.Abp.UI.Navigation;
 
 namespace Volo.Abp.Authorization.Permissions;

@@ -1,5 +1,4 @@
-// Stand-in for the ABP package Volo.Abp.VirtualFileSystem: embedded files of the added assemblies,
-// served by the host and read by the localization.
+// Stand-in for the ABP package Volo.Abp.VirtualFileSystem.
 using Microsoft.Extensions.FileProviders;
 
 namespace Volo.Abp.VirtualFileSystem;
@@ -11,8 +10,5 @@ public class AbpVirtualFileSystemOptions
 
 public class VirtualFileSetList : List<IFileProvider>
 {
-    /// <summary>
-    /// Files embedded under the assembly's root namespace are found at their project paths.
-    /// </summary>
     public void AddEmbedded<T>() => Add(new EmbeddedFileProvider(typeof(T).Assembly));
 }

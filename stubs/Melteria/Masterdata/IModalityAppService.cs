@@ -1,6 +1,4 @@
 // Stand-in for the Masterdata module.
-using Melteria.Masterdata.ModalityGroup;
-
 namespace Melteria.Masterdata.Modality;
 
 public interface IModalityAppService
@@ -11,5 +9,5 @@ public interface IModalityAppService
 public class ModalityDto
 {
     public Guid Id { get; set; }
-    public ModalityGroupDto Group { get; set; }
+    public SelectTwoDto<Guid> Group { get; set; }
 }

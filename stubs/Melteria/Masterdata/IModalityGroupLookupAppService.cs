@@ -5,8 +5,3 @@ public interface IModalityGroupLookupAppService
 {
     Task<ResultDto<List<SelectTwoDto<Guid>>>> GetModalityGroupsSelectTwoListAsync();
 }
-
-public class ModalityGroupDto
-{
-    public Guid Id { get; set; }
-}

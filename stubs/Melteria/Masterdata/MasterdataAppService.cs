@@ -1,5 +1,5 @@
-// Stand-in for the Masterdata module: the lookups this module calls, answered from masterdata.json
-// and filtered by their arguments.
+// Stand-in for the Masterdata module: lookups answered from masterdata.json, where the number n
+// stands for the id 00000000-0000-0000-0000-{n:D12}.
 using System.Text.Json;
 using Melteria.Masterdata.CoveragePlan;
 using Melteria.Masterdata.IdentityType;
@@ -18,8 +18,10 @@ public class MasterdataAppService : IIdentityTypeAppService, ITitleAppService, I
     IModalityGroupLookupAppService, IServiceServiceAppService, IModalityAppService, IModalityServiceAppService,
     IProviderAppService, ICoveragePlanAppService, ILocalUserLookupAppService
 {
-    record Row(Guid Id, string Text, Guid GroupId, Guid ProviderId, List<Guid> ServiceIds,
+    record Row(int Id, string Text, int GroupId, int ProviderId, List<int> ServiceIds,
         bool ReferringPhysicianProvider, bool ResponsibleSales);
+
+    static Guid ToGuid(int id) => Guid.Parse($"00000000-0000-0000-0000-{id:D12}");
 
     static readonly Dictionary<string, List<Row>> Data = JsonSerializer.Deserialize<Dictionary<string, List<Row>>>(
         typeof(MasterdataAppService).Assembly.GetManifestResourceStream("Melteria.masterdata.json"));
@@ -27,7 +29,7 @@ public class MasterdataAppService : IIdentityTypeAppService, ITitleAppService, I
     static Task<ResultDto<T>> Result<T>(T value) => Task.FromResult(new ResultDto<T> { Value = value });
 
     static Task<ResultDto<List<SelectTwoDto<Guid>>>> SelectTwo(string kind, Func<Row, bool> filter = null) =>
-        Result(Data[kind].Where(filter ?? (_ => true)).Select(x => new SelectTwoDto<Guid>(x.Id) { Text = x.Text }).ToList());
+        Result(Data[kind].Where(filter ?? (_ => true)).Select(x => new SelectTwoDto<Guid>(ToGuid(x.Id)) { Text = x.Text }).ToList());
 
     public Task<ResultDto<List<SelectTwoDto<Guid>>>> GetIdentityTypesSelectTwoListAsync() => SelectTwo("IdentityTypes");
 
@@ -40,7 +42,7 @@ public class MasterdataAppService : IIdentityTypeAppService, ITitleAppService, I
     public Task<ResultDto<List<SelectTwoDto<Guid>>>> GetServicesSelectTwoListAsync() => SelectTwo("Services");
 
     public Task<ResultDto<List<SelectTwoDto<Guid>>>> GetProviderCoveragePlansSelectTwoListAsync(Guid providerId) =>
-        SelectTwo("CoveragePlans", x => x.ProviderId == providerId);
+        SelectTwo("CoveragePlans", x => ToGuid(x.ProviderId) == providerId);
 
     public Task<ResultDto<List<SelectTwoDto<Guid>>>> GetResponsibleSalesSelectTwoListAsync() =>
         SelectTwo("Users", x => x.ResponsibleSales);
@@ -49,9 +51,9 @@ public class MasterdataAppService : IIdentityTypeAppService, ITitleAppService, I
         (await SelectTwo("Providers", x => x.ReferringPhysicianProvider)).Value.First();
 
     public Task<ResultDto<List<ModalityDto>>> GetListByModalityGroupAsync(List<Guid> modalityGroupIds) =>
-        Result(Data["Modalities"].Where(x => modalityGroupIds.Contains(x.GroupId))
-            .Select(x => new ModalityDto { Id = x.Id, Group = new ModalityGroupDto { Id = x.GroupId } }).ToList());
+        Result(Data["Modalities"].Where(x => modalityGroupIds.Contains(ToGuid(x.GroupId)))
+            .Select(x => new ModalityDto { Id = ToGuid(x.Id), Group = new(ToGuid(x.GroupId)) }).ToList());
 
     public Task<ResultDto<List<Guid>>> GetModalityServicesIdsAsync(Guid modalityId) =>
-        Result(Data["Modalities"].FirstOrDefault(x => x.Id == modalityId)?.ServiceIds);
+        Result(Data["Modalities"].FirstOrDefault(x => ToGuid(x.Id) == modalityId)?.ServiceIds.Select(ToGuid).ToList());
 }

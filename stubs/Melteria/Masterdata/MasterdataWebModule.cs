@@ -1,4 +1,4 @@
-// Stand-in for the Masterdata module: its web module, which registers the lookup services.
+// Stand-in for the Masterdata module.
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.Modularity;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Masterdata module: the option type of its lookups.
+// Stand-in for the Masterdata module.
 namespace Melteria.Masterdata.PagedResultToSelectTwo;
 
 public class SelectTwoDto<T>(T id)

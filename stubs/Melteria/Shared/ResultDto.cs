@@ -1,4 +1,4 @@
-// Stand-in for the Shared module: the result wrapper its lookups return.
+// Stand-in for the Shared module.
 namespace Melteria.Shared;
 
 public class ResultDto<T>

@@ -1,4 +1,4 @@
-// Stand-in for the Shared module: its web module, with nothing to configure here.
+// Stand-in for the Shared module.
 using Volo.Abp.Modularity;
 
 namespace Melteria.Shared.Web;

@@ -96,4 +96,13 @@ public class IndexModel : UserManagementPageModel
             Selected = Id != default ? x.Id == Patient.NationalityId : false,
         }).ToList();
     }
+
+    public async Task<IActionResult> OnPostAsync()
+    {
+        if (Id == default)
+            await AppService.CreateAsync(Patient);
+        else
+            await AppService.UpdateAsync(Id, Patient);
+        return NoContent();
+    }
 }

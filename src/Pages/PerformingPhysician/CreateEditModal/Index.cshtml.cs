@@ -168,9 +168,6 @@ public class IndexModel : UserManagementPageModel
         return result;
     }
 
-    /// <summary>
-    /// A default Id creates a physician, any other updates that one.
-    /// </summary>
     public async Task<IActionResult> OnPostAsync()
     {
         if (Id == default)

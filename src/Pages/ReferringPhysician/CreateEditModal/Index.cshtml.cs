@@ -88,4 +88,13 @@ public class IndexModel : UserManagementPageModel
         if (Id == default(Guid))
             ResponsibleSalesList = responsibleSales.Value.Select(x => new SelectListItem(x.Text, x.Id.ToString())).ToList();
     }
+
+    public async Task<IActionResult> OnPostAsync()
+    {
+        if (Id == default)
+            await AppService.CreateAsync(ReferringPhysician);
+        else
+            await AppService.UpdateAsync(Id, ReferringPhysician);
+        return NoContent();
+    }
 }

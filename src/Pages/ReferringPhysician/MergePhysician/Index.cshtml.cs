@@ -60,4 +60,13 @@ public class IndexModel : UserManagementPageModel
         }
     }
 
+    [BindProperty]
+    public Guid KeepId { get; set; }
+
+    public async Task<IActionResult> OnPostAsync()
+    {
+        await _appService.MergeAsync(KeepId, Ids.Split(',').Select(Guid.Parse).ToList());
+        return RedirectToPage("../Index");
+    }
+
 }
