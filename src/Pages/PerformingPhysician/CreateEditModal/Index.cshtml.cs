@@ -101,10 +101,10 @@ public class IndexModel : UserManagementPageModel
                     PerformingPhysician.ProcedureModalityGroupIds
                 );
             }
-            if (this.PerformingPhysician.ProcedureServiceIds != null)
+            if (PerformingPhysician.ProcedureServiceIds != null)
             {
                 InitialProcedureServiceIdsData = JsonSerializer.Serialize(
-                    this.PerformingPhysician.ProcedureServiceIds
+                    PerformingPhysician.ProcedureServiceIds
                 );
             }
         }
